@@ -527,5 +527,45 @@ namespace AlreRex
                         [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] 
             string FileNameResult, 
                         ref object KeyFields, ref object ActionField, ref object ExceptFields, int AutoSort);
+        
+        [global::System.Runtime.InteropServices.DispIdAttribute(105)]
+        public virtual extern int IsConnected
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.I4)]
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [global::System.Runtime.InteropServices.DispIdAttribute(106)]
+        public virtual extern int LastErrorCode
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.I4)]
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [global::System.Runtime.InteropServices.DispIdAttribute(107)]
+        public virtual extern string LastErrorMessage
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [global::System.Runtime.InteropServices.DispIdAttribute(108)]
+        public virtual extern object SQLErrorCodes
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [global::System.Runtime.InteropServices.DispIdAttribute(109)]
+        public virtual extern object SQLErrorMessages
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Struct)]
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
     }
 }
