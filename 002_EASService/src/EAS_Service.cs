@@ -250,11 +250,10 @@ namespace EAS_Service
             // Files still being written or locked are skipped and picked up on a later tick.
             if (FileInUse(ao_file.FullName)) return false;
             //file=PR_12345_172584247_X.PDF?
-            string[] files = ao_file.Name.Split('_');
+            string[] files = Path.GetFileNameWithoutExtension(ao_file.Name).Split('_');
 
-            // Expected name: TYPE_ID_INDEX_STATE.PDF, for example PR_12345_172584247_X.PDF. The
-            // fourth part still carries ".PDF", so only a bare "2" (a name with more than four
-            // parts) matches the converted check below.
+            // Expected name: TYPE_ID_INDEX_STATE.PDF, for example PR_12345_172584247_X.PDF; the
+            // parts are split without the extension, so a converted file's fourth part is "2".
             Debug.Assert(files.Length >= 4);
             //naming error
             if (files.Length < 4) return false;
@@ -356,8 +355,8 @@ END"
             insertTmpl = insertTmpl.Replace("$TBL_INDEX$", tmplIndex);
 
             // The "?" in the insert statement is the blob parameter filled from the file contents.
-            // Here a nonzero return means failure, the opposite of OpenSQL and ExecuteSQL.
-            if (mo_armDB.FileToBlobSQL(insertTmpl, ao_file.FullName, 9, 0) != 0)
+            // Like OpenSQL and ExecuteSQL, it returns 0 on failure.
+            if (mo_armDB.FileToBlobSQL(insertTmpl, ao_file.FullName, 9, 0) == 0)
             {
                 throw new System.Data.DataException("SQL BLOB ERROR (" + ao_file.FullName + "): " 
                     + mo_armDB.LastErrorCode.ToString() + mo_armDB.LastErrorMessage);
@@ -365,7 +364,7 @@ END"
 
             //mark as converted
             files[3] = "2";
-            ao_file.MoveTo(Path.Combine(ao_file.DirectoryName, Join(files, "_")));
+            ao_file.MoveTo(Path.Combine(ao_file.DirectoryName, Join(files, "_") + ao_file.Extension));
 
             //mark as pdf (default value)
             updateTmpl = updateTmpl.Replace("$U_CODE$", "0");
@@ -436,7 +435,7 @@ ORDER BY EAS_SO1.SLP_Id";
             // by the cursor queries.
             if (FileInUse(ao_file.FullName)) return;
             //file=PR_12345_172584247_X.PDF?
-            string[] files = ao_file.Name.Split('_');
+            string[] files = Path.GetFileNameWithoutExtension(ao_file.Name).Split('_');
 
             Debug.Assert(files.Length >= 4);
             //naming error

@@ -52,11 +52,11 @@ namespace EAS_Service
             //# add installer to collection
             Installers.Add(mEAS_ServiceInstaller);
             Installers.Add(mProcessInstaller);
+            this.Committed += new InstallEventHandler(EAS_SrvcInstaller_Committed);
         }
 
         /// <summary>
-        /// Nothing in this class attaches this handler to the Committed event, so it only runs if
-        /// it is wired up elsewhere.
+        /// Attached to the Committed event in the constructor: starts the service once installed.
         /// </summary>
         private void EAS_SrvcInstaller_Committed(object sender, InstallEventArgs e)
         {

@@ -140,17 +140,16 @@ namespace FentaLia
 
         /// <summary>
         /// A tick skips at once when another tick, start or stop holds the mutex, so ticks never
-        /// overlap.
+        /// overlap; a skipped tick leaves the connection of the one running alone.
         /// </summary>
         private void mo_timer_Elapsed(object _config)
         {
+            if (!mo_mutex.WaitOne(0, true))
+            {
+                return;
+            }
             try
             {
-                if (!mo_mutex.WaitOne(0, true))
-                {
-                    return;
-                }
-
                 if (ms_BLOBPath == "")
                 {
                     // The first tick after start loads settings; a value of two characters or

@@ -31,6 +31,7 @@ namespace FentaLia
 
             Installers.Add(mFentaLiaInstaller);
             Installers.Add(mProcessInstaller);
+            this.Committed += new InstallEventHandler(NORVOTEC_SrvcInstaller_Committed);
         }
 
         /// <summary>
