@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using System.IO.Compression;
-using System.Text;
 using Xunit;
 
 namespace BackEnd.Tests
@@ -23,12 +21,11 @@ namespace BackEnd.Tests
                 INSERT INTO EAS_PriceRequestPage (PRP_Id, PRP_Status, Z_creator) VALUES (300, 2, 3);
                 INSERT INTO EAS_SalesOrderPage (SLP_Id, Z_creator) VALUES (200, 1);
                 INSERT INTO EAS_PriceRequestPage (PRP_Id, PRP_Status, Z_creator, Z_creation_date)
-                    SELECT i, 2, 9, getdate() - (1100 - i) * interval '1 minute' FROM generate_series(1001, 1031) i;
-                UPDATE A_config SET cfg_value = '1' WHERE cfg_key = 'EAS_WAITTIME'");
-            using (ServiceRun lo_run = new ServiceRun("002_EASService/bin/Debug/net48/EAS_Service.exe"))
+                    SELECT i, 2, 9, getdate() - (1100 - i) * interval '1 minute' FROM generate_series(1001, 1031) i");
+            ServiceRun lo_run = new ServiceRun("002_EASService/bin/Debug/net48/EAS_Service.exe");
+            using (Db.Configure(DB, "EAS_DOCUMENTSERVERDIR", Docs = Directory.CreateDirectory(Path.Combine(lo_run.Dir, "docs")).FullName, "EAS_WAITTIME", "1"))
+            using (lo_run)
             {
-                Docs = Directory.CreateDirectory(Path.Combine(lo_run.Dir, "docs")).FullName;
-                Db.Scalar(DB, "UPDATE A_config SET cfg_value = @p0 WHERE cfg_key = 'EAS_DOCUMENTSERVERDIR'", Docs);
                 foreach (string ls_name in new[] { "PR_100_1_X.PDF", "SO_200_1_X.PDF", "PR_400_1.PDF", "PR_abc_1_X.PDF", "PR_400_a-b_X.PDF",
                     "PR_300_1_2.PDF", "PR_1001_1_2.PDF", "PR_1031_1_2.PDF" })
                 {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Text;
 using Xunit;
@@ -18,24 +17,22 @@ namespace BackEnd.Tests
         public readonly bool RunningWithHit;
 
         /// <summary>
-        /// Resets the tables FentaLia writes and points its configuration at the folder.
+        /// Resets the tables FentaLia writes and points its configuration at the folder for one run.
         /// </summary>
-        public static void Seed(string as_folder)
+        public static IDisposable Seed(string as_folder)
         {
             Db.Scalar(DB, @"TRUNCATE A_log, Media_Zip, Media_BlobLink;
-                UPDATE A_Heartbeat SET HB_CFG_timer = 1, HB_CFG_check = 60, HB_running = '', HB_checkin_date = NULL, HB_last_hit = NULL
-                    WHERE HB_process = 'FentaLia';
-                UPDATE A_config SET cfg_value = '1' WHERE cfg_key = 'NORVOTEC_WAITTIME';
-                UPDATE A_config SET cfg_value = @p0 WHERE cfg_key = 'FENTALIADIR'", as_folder);
+                UPDATE A_Heartbeat SET HB_running = '', HB_checkin_date = NULL, HB_last_hit = NULL WHERE HB_process = 'FentaLia'");
+            return Db.Configure(DB, "FENTALIADIR", as_folder, "NORVOTEC_WAITTIME", "1");
         }
 
         public FentaLiaRun()
         {
-            using (ServiceRun lo_run = new ServiceRun(EXE))
+            ServiceRun lo_run = new ServiceRun(EXE);
+            using (Seed(Media = Directory.CreateDirectory(Path.Combine(lo_run.Dir, "media")).FullName))
+            using (lo_run)
             {
-                Media = Directory.CreateDirectory(Path.Combine(lo_run.Dir, "media")).FullName;
                 string ls_bad = Path.Combine(Media, "Bad_Files");
-                Seed(Media);
                 File.WriteAllText(Path.Combine(Media, "MD1_5001_pdf.txt"), "first media");
                 File.WriteAllText(Path.Combine(Media, "MD2_5002_jpg.bin"), "second media");
                 File.WriteAllText(Path.Combine(Media, "MD3_ZIPX_txt.dat"), "zip code the database refuses");
@@ -107,9 +104,9 @@ namespace BackEnd.Tests
         [Fact]
         public void ShortFolderValueIsLoggedAndNothingIsUploaded()
         {
+            using (FentaLiaRun.Seed("ab"))
             using (ServiceRun lo_run = new ServiceRun(FentaLiaRun.EXE))
             {
-                FentaLiaRun.Seed("ab");
                 lo_run.Start();
                 Assert.True(ServiceRun.WaitFor(() => Db.Count(FentaLiaRun.DB, "SELECT count(*) FROM A_log WHERE msg = 'Wrong config value for FentaLiaDir.'") > 0));
             }

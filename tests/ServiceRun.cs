@@ -101,6 +101,29 @@ namespace BackEnd.Tests
             }
         }
 
+        /// <summary>
+        /// Sets A_config values for one run; disposing it puts the values before it back, so the
+        /// services' own configuration outlives the tests.
+        /// </summary>
+        public static IDisposable Configure(string as_database, params string[] ao_keysAndValues)
+        {
+            string[] lo_previous = new string[ao_keysAndValues.Length];
+            for (int i = 0; i < ao_keysAndValues.Length; i += 2)
+            {
+                lo_previous[i] = ao_keysAndValues[i];
+                lo_previous[i + 1] = (string)Scalar(as_database, "SELECT cfg_value FROM A_config WHERE cfg_key = @p0", ao_keysAndValues[i]);
+                Scalar(as_database, "UPDATE A_config SET cfg_value = @p1 WHERE cfg_key = @p0", ao_keysAndValues[i], ao_keysAndValues[i + 1]);
+            }
+            return new Restore(() => Configure(as_database, lo_previous));
+        }
+
+        private sealed class Restore : IDisposable
+        {
+            private readonly Action mo_restore;
+            public Restore(Action ao_restore) { mo_restore = ao_restore; }
+            public void Dispose() { mo_restore(); }
+        }
+
         public static long Count(string as_database, string as_sql, params object[] ao_values)
         {
             return Convert.ToInt64(Scalar(as_database, as_sql, ao_values));
