@@ -38,9 +38,10 @@ namespace ArmDBStub
         }
 
         /// <summary>
-        /// Runs a member's work; any exception is recorded as the last error and answered with 0.
+        /// Runs a member's work; any exception is recorded as the last error and answered with 0
+        /// (Find's "not found" and GetFields' null where those fit).
         /// </summary>
-        private int Guarded(Func<int> ao_work)
+        private T Guarded<T>(Func<T> ao_work, T ao_failure)
         {
             try
             {
@@ -52,7 +53,7 @@ namespace ArmDBStub
                 ms_lastErrorMessage = e.Message;
                 mo_errorCodes = new object[] { ml_lastErrorCode };
                 mo_errorMessages = new object[] { ms_lastErrorMessage };
-                return 0;
+                return ao_failure;
             }
         }
 
@@ -71,17 +72,22 @@ namespace ArmDBStub
                     Host = ls_server[0], Database = Database, Username = User, Password = Password, ApplicationName = Application
                 };
                 if (ls_server.Length > 1) lo_builder.Port = int.Parse(ls_server[1]);
-                mo_connection = new NpgsqlConnection(lo_builder.ConnectionString);
-                mo_connection.Open();
+                NpgsqlConnection lo_connection = new NpgsqlConnection(lo_builder.ConnectionString);
+                lo_connection.Open();
+                mo_connection = lo_connection;
                 return 1;
-            });
+            }, 0);
         }
 
         public int Disconnect()
         {
-            if (mo_connection != null) mo_connection.Dispose();
-            mo_connection = null;
-            return 1;
+            return Guarded(() =>
+            {
+                NpgsqlConnection lo_connection = mo_connection;
+                mo_connection = null;
+                if (lo_connection != null) lo_connection.Dispose();
+                return 1;
+            }, 0);
         }
 
         public int IsConnected
@@ -119,7 +125,7 @@ namespace ArmDBStub
                 }
                 mo_cursors.Add(++ml_lastHandle, lo_cursor);
                 return ml_lastHandle;
-            });
+            }, 0);
         }
 
         public int Close(int HCursor)
@@ -129,7 +135,7 @@ namespace ArmDBStub
 
         public int get_RowCount(int HCursor)
         {
-            return mo_cursors[HCursor].Rows.Count;
+            return Guarded(() => mo_cursors[HCursor].Rows.Count, 0);
         }
 
         private int FieldIndex(Cursor ao_cursor, object ao_field)
@@ -144,20 +150,29 @@ namespace ArmDBStub
         /// </summary>
         public object GetFields(int HCursor, ref object Field)
         {
-            Cursor lo_cursor = mo_cursors[HCursor];
-            object lo_value = lo_cursor.Rows[0][FieldIndex(lo_cursor, Field)];
-            return lo_value is DBNull ? null : lo_value;
+            object lo_field = Field;
+            return Guarded(() =>
+            {
+                Cursor lo_cursor = mo_cursors[HCursor];
+                object lo_value = lo_cursor.Rows[0][FieldIndex(lo_cursor, lo_field)];
+                return lo_value is DBNull ? null : lo_value;
+            }, null);
         }
 
         public int Find(int HCursor, ref object Fields, ref object Values, int StartRowIndex, int Flags)
         {
-            Cursor lo_cursor = mo_cursors[HCursor];
-            int ll_field = FieldIndex(lo_cursor, Fields);
-            for (int i = StartRowIndex; i < lo_cursor.Rows.Count; i++)
+            object lo_field = Fields;
+            string ls_value = Convert.ToString(Values);
+            return Guarded(() =>
             {
-                if (Convert.ToString(lo_cursor.Rows[i][ll_field]) == Convert.ToString(Values)) return i;
-            }
-            return -1;
+                Cursor lo_cursor = mo_cursors[HCursor];
+                int ll_field = FieldIndex(lo_cursor, lo_field);
+                for (int i = StartRowIndex; i < lo_cursor.Rows.Count; i++)
+                {
+                    if (Convert.ToString(lo_cursor.Rows[i][ll_field]) == ls_value) return i;
+                }
+                return -1;
+            }, -1);
         }
 
         public int ExecuteSQL(string Request)
@@ -166,7 +181,7 @@ namespace ArmDBStub
             {
                 using (NpgsqlCommand lo_command = Command(Request)) lo_command.ExecuteNonQuery();
                 return 1;
-            });
+            }, 0);
         }
 
         /// <summary>
@@ -196,7 +211,7 @@ namespace ArmDBStub
                     lo_command.ExecuteNonQuery();
                 }
                 return 1;
-            });
+            }, 0);
         }
 
         /// <summary>
