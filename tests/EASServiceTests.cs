@@ -16,7 +16,7 @@ namespace BackEnd.Tests
         public EASServiceRun()
         {
             Db.Scalar(DB, @"DROP TABLE IF EXISTS EAS_PriceRequestPageZip1, EAS_SalesOrderPageZip1;
-                TRUNCATE A_log, EAS_PriceRequestPage, EAS_SalesOrderPage;
+                TRUNCATE A_log, EAS_PriceRequestPage, EAS_SalesOrderPage CASCADE;
                 INSERT INTO EAS_PriceRequestPage (PRP_Id, Z_creator) VALUES (100, 1), (400, 4);
                 INSERT INTO EAS_PriceRequestPage (PRP_Id, PRP_Status, Z_creator) VALUES (300, 2, 3);
                 INSERT INTO EAS_SalesOrderPage (SLP_Id, Z_creator) VALUES (200, 1);
