@@ -33,6 +33,7 @@ namespace EAS_Service
         private List<string> msa_testedIndexes = new List<string>();
         private System.Timers.Timer mo_timer = null;
         private bool mConnected = false;
+        private bool mStarted = false;
         private DateTime md_lastCleaningTime;
 
         [DllImport("Kernel32.dll")]
@@ -70,11 +71,13 @@ namespace EAS_Service
             // An empty path means "not yet configured", so the next tick connects and reads the
             // document folder again.
             ms_PDFPath = "";
+            mStarted = true;
             mo_timer.Enabled = true;
         }
 
         protected override void OnStop()
         {
+            mStarted = false;
             if (mo_timer != null)
             {
                 mo_timer.Enabled = false;
@@ -86,28 +89,28 @@ namespace EAS_Service
         private void mo_timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // The timer is stopped while a tick runs so a slow scan or upload can't overlap with
-            // the next tick; it's re-enabled at the end even after an exception.
+            // the next tick; it's re-enabled at the end even after an exception, unless the service
+            // was stopped meanwhile.
             mo_timer.Enabled = false;
             try
             {
                 if (ms_PDFPath == "")
                 {
-                    if (!mConnected)
-                    {
-                        #region
+                    #region
 
-                        if (ConnectSQL(C_SERVER, C_DB, C_USER, C_PASS))
-                        {
-                            mConnected = true;
-                            ms_PDFPath = Get_A_Config(C_A_CONFIG_PATH);
-                            // The wait time is stored in seconds; a value of 60 gives a 60000 ms
-                            // interval. A missing or non-numeric value throws, and the path stays
-                            // set, so this is not retried.
-                            double interval = double.Parse(Get_A_Config(C_A_CONFIG_INTERVAL));
-                            mo_timer.Interval = interval * 1000;
-                        }
-                        #endregion
+                    // Until the folder is read, every tick reads the settings again, connecting
+                    // first when not connected.
+                    if (mConnected || ConnectSQL(C_SERVER, C_DB, C_USER, C_PASS))
+                    {
+                        mConnected = true;
+                        // The wait time is stored in seconds; a value of 60 gives a 60000 ms
+                        // interval. A missing or non-numeric value throws before the path is set,
+                        // so the next tick reads both again.
+                        double interval = double.Parse(Get_A_Config(C_A_CONFIG_INTERVAL));
+                        ms_PDFPath = Get_A_Config(C_A_CONFIG_PATH);
+                        mo_timer.Interval = interval * 1000;
                     }
+                    #endregion
                 }
 
                 if (ms_PDFPath != "")
@@ -134,11 +137,17 @@ namespace EAS_Service
                 // they are dropped silently.
                 if (mConnected)
                 {
+                    // An entry that can't be written means the connection is lost: the flag stays
+                    // cleared, so the next upload connects again.
+                    mConnected = false;
                     LogMessage(exc, "E");
+                    mConnected = true;
                 }
             }
-
-            mo_timer.Enabled = true;
+            finally
+            {
+                mo_timer.Enabled = mStarted;
+            }
         }
 
         public static void beepTime()
@@ -280,8 +289,7 @@ namespace EAS_Service
             string insertTmpl = "";
             string updateTmpl = "";
 
-            // Any prefix other than PR or SO leaves the templates empty. Such a file then reaches
-            // the blob upload with an empty statement.
+            // Any prefix other than PR or SO is a naming error, and the file is left as it is.
             switch (files[0])
             {
                 case "PR":
@@ -298,6 +306,8 @@ namespace EAS_Service
                          + "Z_last_update_date=GetDate(), iConcurrency=iConcurrency+1 "
                         + "WHERE SLP_Id=$SLP_ID$".Replace("$SLP_ID$", files[1]);
                     break;
+                default:
+                    return false;
             }
 
             string tmplIndex = files[2];
