@@ -153,7 +153,9 @@ namespace FentaLia
                 if (ms_BLOBPath == "")
                 {
                     // The first tick after start loads settings; a value of two characters or
-                    // fewer is rejected and retried on the next tick.
+                    // fewer is rejected and retried on the next tick. A missing or non-numeric
+                    // interval throws before the path is set, so it is retried too.
+                    Double lr_timerIntervalSecs = Double.Parse(Get_A_Config(C_A_CONFIG_INTERVAL));
                     ms_BLOBPath = Get_A_Config(C_A_CONFIG_PATH).Trim();
                     if (ms_BLOBPath.Length > 2)
                     {
@@ -164,7 +166,6 @@ namespace FentaLia
                         ms_errorFile = ms_BLOBPath + "\\" + C_ERROR_FILES + "\\logfile.txt";
                         // The interval is in seconds and may be fractional: 2.5 becomes a period
                         // of 2500 ms, and the due time 0 starts the next tick at once.
-                        Double lr_timerIntervalSecs = Double.Parse(Get_A_Config(C_A_CONFIG_INTERVAL));
                         mo_timer.Change(0, (int) (lr_timerIntervalSecs *1000));
                         LogError("BLOB path configured:" + ms_BLOBPath, "I");
                         if (mo_heartBeat.HeartBeatConfig(HB_NAME))
@@ -384,7 +385,7 @@ namespace FentaLia
         {
             string ls_return;
             ls_return = "";
-            if (mo_armDB.SQLErrorMessages.Equals((object)null))
+            if (mo_armDB.SQLErrorMessages == null)
             {
                 return ls_return;
             }
