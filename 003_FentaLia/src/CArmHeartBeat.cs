@@ -42,7 +42,7 @@ namespace FentaLia
 
             bool lb_ok = false;
             Int32 ll_lastHit;
-            Int32 ll_currentTick;
+            Int32 ll_check;
             object varField;
 
             Int32 ll_handle = FentaLia.OpenSQLSafe("EXEC A_Heartbeat_test '$PROCESSNAME$'".Replace("$PROCESSNAME$", as_processName));
@@ -53,9 +53,9 @@ namespace FentaLia
             // makes lb_ok false here.
             lb_ok = (DateTime) FentaLia.mo_armDB.GetFields(ll_handle, ref varField) == new DateTime(1899,12,30,0, 0, 0, 0);
             varField = "HB_CFG_check";
-            ll_currentTick = (Int32)FentaLia.mo_armDB.GetFields(ll_handle, ref varField);
+            ll_check = (Int32)FentaLia.mo_armDB.GetFields(ll_handle, ref varField);
             FentaLia.mo_armDB.Close(ll_handle);
-            if (!lb_ok && ll_lastHit > ll_currentTick)
+            if (!lb_ok && ll_lastHit > ll_check)
             {
                 lb_ok = true; // Ok. it's dormant but we still want to run
             }
@@ -70,21 +70,21 @@ namespace FentaLia
 
             m_machineName = System.Environment.MachineName;
 
-            Int32 ll_ArmDB = FentaLia.OpenSQLSafe("EXEC A_Heartbeat_CFG '$PROCESSNAME$'".Replace("$PROCESSNAME$", as_processName));
+            Int32 ll_handle = FentaLia.OpenSQLSafe("EXEC A_Heartbeat_CFG '$PROCESSNAME$'".Replace("$PROCESSNAME$", as_processName));
 
-            if (FentaLia.mo_armDB.get_RowCount(ll_ArmDB) == 1) {
+            if (FentaLia.mo_armDB.get_RowCount(ll_handle) == 1) {
                 object varField;
                 varField = "HB_CFG_timer";
-                m_heartbeatTimer = (Int32) FentaLia.mo_armDB.GetFields(ll_ArmDB, ref varField);
+                m_heartbeatTimer = (Int32) FentaLia.mo_armDB.GetFields(ll_handle, ref varField);
                 m_heartbeatEnabled = true;
-                FentaLia.mo_armDB.Close(ll_ArmDB);
+                FentaLia.mo_armDB.Close(ll_handle);
                 return true;
             }
             else
             {
                 m_heartbeatTimer = 0;
                 m_heartbeatEnabled = false;
-                FentaLia.mo_armDB.Close(ll_ArmDB);
+                FentaLia.mo_armDB.Close(ll_handle);
                 return false;
             }
         }

@@ -142,7 +142,7 @@ namespace FentaLia
         /// A tick skips at once when another tick, start or stop holds the mutex, so ticks never
         /// overlap; a skipped tick leaves the connection of the one running alone.
         /// </summary>
-        private void mo_timer_Elapsed(object _config)
+        private void mo_timer_Elapsed(object _state)
         {
             if (!mo_mutex.WaitOne(0, true))
             {
@@ -306,24 +306,24 @@ namespace FentaLia
         /// </summary>
         private string Get_A_Config(string as_Key)
         {
-            Int32 ll_ArmDB = 0;
+            Int32 ll_handle = 0;
             string ls_cfg = "";
 
             try
             {
-                ll_ArmDB = OpenSQLSafe("select cfg_value from A_config where cfg_Key ='" + as_Key.ToUpper() + "'");
-                if (mo_armDB.get_RowCount(ll_ArmDB) > 0)
+                ll_handle = OpenSQLSafe("select cfg_value from A_config where cfg_Key ='" + as_Key.ToUpper() + "'");
+                if (mo_armDB.get_RowCount(ll_handle) > 0)
                 {
                     object varField;
                     varField = 0;
-                    ls_cfg = (string)mo_armDB.GetFields(ll_ArmDB, ref varField);
+                    ls_cfg = (string)mo_armDB.GetFields(ll_handle, ref varField);
                 }
 
             }
             finally
             {
-                if (ll_ArmDB > 0) { mo_armDB.Close(ll_ArmDB); }
-                ll_ArmDB = 0;
+                if (ll_handle > 0) { mo_armDB.Close(ll_handle); }
+                ll_handle = 0;
             }
 
             return ls_cfg;
@@ -390,16 +390,16 @@ namespace FentaLia
                 return ls_return;
             }
 
-            object[] languageArgs = (object[])mo_armDB.SQLErrorCodes;
-            object[] languageArgs1 = (object[])mo_armDB.SQLErrorMessages;
+            object[] lo_errorCodes = (object[])mo_armDB.SQLErrorCodes;
+            object[] lo_errorMessages = (object[])mo_armDB.SQLErrorMessages;
 
-            for (long i = 0; i < languageArgs.Length; i++)
+            for (long i = 0; i < lo_errorCodes.Length; i++)
             {
                 if (ls_return != "")
                 {
                     ls_return = ls_return + ", ";
                 }
-                ls_return = ls_return + languageArgs[i] + ":" + languageArgs1[i];
+                ls_return = ls_return + lo_errorCodes[i] + ":" + lo_errorMessages[i];
             }
             return ls_return;
         }
@@ -467,13 +467,13 @@ namespace FentaLia
             string ls_newName = ao_file.Name;
             Int32 ll_i = 0;
 
-            while (File.Exists(ms_BLOBPath + "\\Bad_Files\\" + ls_newName))
+            while (File.Exists(ms_BLOBPath + "\\" + C_ERROR_FILES + "\\" + ls_newName))
             {
                 ll_i++;
                 ls_newName = ao_file.Name.Substring(0, ao_file.Name.Length - ao_file.Extension.Length) + "_" + ll_i + ao_file.Extension;
             }
 
-            ao_file.MoveTo(ms_BLOBPath + "\\Bad_Files\\" + ls_newName);
+            ao_file.MoveTo(ms_BLOBPath + "\\" + C_ERROR_FILES + "\\" + ls_newName);
             LogError(ls_originalName + " moved to " + ao_file.FullName + ".", "E");
         }
         public static void AddToLog(string message)
