@@ -259,23 +259,23 @@ namespace EAS_Service
             // Files still being written or locked are skipped and picked up on a later tick.
             if (FileInUse(ao_file.FullName)) return false;
             //file=PR_12345_172584247_X.PDF?
-            string[] files = Path.GetFileNameWithoutExtension(ao_file.Name).Split('_');
+            string[] ls_parts = Path.GetFileNameWithoutExtension(ao_file.Name).Split('_');
 
             // Expected name: TYPE_ID_INDEX_STATE.PDF, for example PR_12345_172584247_X.PDF; the
             // parts are split without the extension, so a converted file's fourth part is "2".
-            Debug.Assert(files.Length >= 4);
+            Debug.Assert(ls_parts.Length >= 4);
             //naming error
-            if (files.Length < 4) return false;
+            if (ls_parts.Length < 4) return false;
 
             //converted files
-            if (files[3] == "2") return false; //file converted
+            if (ls_parts[3] == "2") return false; //file converted
 
             //only plain ids and indexes go into the statements
             int li_id;
             // The id and the table index are spliced straight into SQL text and table names, so
             // anything but an integer id or an alphanumeric index is rejected here.
-            if (!int.TryParse(files[1], out li_id)) return false;
-            foreach (char lc_char in files[2])
+            if (!int.TryParse(ls_parts[1], out li_id)) return false;
+            foreach (char lc_char in ls_parts[2])
             {
                 if (!char.IsLetterOrDigit(lc_char)) return false;
             }
@@ -290,32 +290,32 @@ namespace EAS_Service
             string updateTmpl = "";
 
             // Any prefix other than PR or SO is a naming error, and the file is left as it is.
-            switch (files[0])
+            switch (ls_parts[0])
             {
                 case "PR":
                     insertTmpl = "INSERT INTO EAS_PriceRequestPageZip$TBL_INDEX$ (PRP_Id, PRPZ_Data) VALUES ("
-                        + "$PRP_ID$, ?)".Replace("$PRP_ID$", files[1]);
+                        + "$PRP_ID$, ?)".Replace("$PRP_ID$", ls_parts[1]);
                     updateTmpl = "UPDATE EAS_PriceRequestPage SET PRP_Status=2, Z_last_upd_user=$U_CODE$, "
                         +"Z_last_update_date=GetDate(), iConcurrency=iConcurrency+1 "
-                        +"WHERE PRP_Id=$PRP_ID$".Replace("$PRP_ID$", files[1]);
+                        +"WHERE PRP_Id=$PRP_ID$".Replace("$PRP_ID$", ls_parts[1]);
                     break;
                 case "SO":
                      insertTmpl = "INSERT INTO EAS_SalesOrderPageZip$TBL_INDEX$ (SLP_Id, SLPZ_Data) VALUES ("
-                         + "$SLP_ID$, ?)".Replace("$SLP_ID$", files[1]);
+                         + "$SLP_ID$, ?)".Replace("$SLP_ID$", ls_parts[1]);
                      updateTmpl = "UPDATE EAS_SalesOrderPage SET SLP_Status=2, Z_last_upd_user=$U_CODE$, "
                          + "Z_last_update_date=GetDate(), iConcurrency=iConcurrency+1 "
-                        + "WHERE SLP_Id=$SLP_ID$".Replace("$SLP_ID$", files[1]);
+                        + "WHERE SLP_Id=$SLP_ID$".Replace("$SLP_ID$", ls_parts[1]);
                     break;
                 default:
                     return false;
             }
 
-            string tmplIndex = files[2];
+            string tmplIndex = ls_parts[2];
 
             //create tables
-            if (!msa_testedIndexes.Contains(files[0] + tmplIndex))
+            if (!msa_testedIndexes.Contains(ls_parts[0] + tmplIndex))
             {
-                switch (files[0])
+                switch (ls_parts[0])
                 {
                     case "PR":
                         ExecuteSQLSafe(mo_armDB, @"if not exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[EAS_PriceRequestPageZip$TBL_INDEX$]') and OBJECTPROPERTY(id, N'IsUserTable') = 1)
@@ -359,7 +359,7 @@ END"
                         break;
                 }
 
-                msa_testedIndexes.Add(files[0] + tmplIndex);
+                msa_testedIndexes.Add(ls_parts[0] + tmplIndex);
             }
 
             insertTmpl = insertTmpl.Replace("$TBL_INDEX$", tmplIndex);
@@ -373,8 +373,8 @@ END"
             }
 
             //mark as converted
-            files[3] = "2";
-            ao_file.MoveTo(Path.Combine(ao_file.DirectoryName, Join(files, "_") + ao_file.Extension));
+            ls_parts[3] = "2";
+            ao_file.MoveTo(Path.Combine(ao_file.DirectoryName, Join(ls_parts, "_") + ao_file.Extension));
 
             //mark as pdf (default value)
             updateTmpl = updateTmpl.Replace("$U_CODE$", "0");
@@ -445,14 +445,14 @@ ORDER BY EAS_SO1.SLP_Id";
             // by the cursor queries.
             if (FileInUse(ao_file.FullName)) return;
             //file=PR_12345_172584247_X.PDF?
-            string[] files = Path.GetFileNameWithoutExtension(ao_file.Name).Split('_');
+            string[] ls_parts = Path.GetFileNameWithoutExtension(ao_file.Name).Split('_');
 
-            Debug.Assert(files.Length >= 4);
+            Debug.Assert(ls_parts.Length >= 4);
             //naming error
-            if (files.Length < 4) return;
+            if (ls_parts.Length < 4) return;
 
             //converted files
-            if (files[3] != "2") return; //file not converted
+            if (ls_parts[3] != "2") return; //file not converted
 
             //find opens the cursor record with primary or secondary key set
             // to the value given by pst_key & pv_value.
@@ -461,18 +461,18 @@ ORDER BY EAS_SO1.SLP_Id";
 
             object lo_column_name;
             object lo_column_value;
-            switch (files[0])
+            switch (ls_parts[0])
             {
                 case "PR":
                     lo_column_name = "PRP_Id";
-                    lo_column_value = files[1];
+                    lo_column_value = ls_parts[1];
                     // Find returns a non-negative position when the id is in the keep list, so the
                     // file is kept.
                     if (mo_armDB.Find(al_RP_cursor, ref lo_column_name, ref lo_column_value, 0, 0) >= 0) return;
                     break;
                 case "SO":
                     lo_column_name = "SLP_Id";
-                    lo_column_value = files[1];
+                    lo_column_value = ls_parts[1];
                     if (mo_armDB.Find(al_SO_cursor, ref lo_column_name, ref lo_column_value, 0, 0) >= 0) return;
                     break;
                 default:
