@@ -5,8 +5,8 @@
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 case "${1:-}" in
-    EAS_Service) exe=$root/002_EASService/bin/Debug/net48/EAS_Service.exe ;;
-    FentaLia) exe=$root/003_FentaLia/bin/Debug/net48/FentaLia.exe ;;
+    EAS_Service) exe=$root/EAS_Service/bin/Debug/net48/EAS_Service.exe ;;
+    FentaLia) exe=$root/FentaLia/bin/Debug/net48/FentaLia.exe ;;
     *) echo "usage: $0 EAS_Service|FentaLia" >&2; exit 2 ;;
 esac
 if ! command -v mono-service >/dev/null; then

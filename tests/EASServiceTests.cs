@@ -23,7 +23,7 @@ namespace BackEnd.Tests
                 INSERT INTO EAS_SalesOrderPage (SLP_Id, Z_creator) VALUES (200, 1);
                 INSERT INTO EAS_PriceRequestPage (PRP_Id, PRP_Status, Z_creator, Z_creation_date)
                     SELECT i, 2, 9, getdate() - (1100 - i) * interval '1 minute' FROM generate_series(1001, 1031) i");
-            ServiceRun lo_run = new ServiceRun("002_EASService/bin/Debug/net48/EAS_Service.exe");
+            ServiceRun lo_run = new ServiceRun("EAS_Service/bin/Debug/net48/EAS_Service.exe");
             Docs = Directory.CreateDirectory(Path.Combine(lo_run.Dir, "docs")).FullName;
             using (Db.Configure(DB, "EAS_DOCUMENTSERVERDIR", "", "EAS_WAITTIME", "1"))
             using (lo_run)

@@ -12,7 +12,7 @@ namespace BackEnd.Tests
     public sealed class FentaLiaRun
     {
         public const string DB = "SIFYB2";
-        public const string EXE = "003_FentaLia/bin/Debug/net48/FentaLia.exe";
+        public const string EXE = "FentaLia/bin/Debug/net48/FentaLia.exe";
         public readonly string Media;
         public readonly bool RunningWithHit;
 

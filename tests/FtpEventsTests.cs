@@ -9,7 +9,7 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// The FTP event relay of 001_AlreRex. The test plays the COM server's part: a connection point
+    /// The FTP event relay of AlreRex. The test plays the COM server's part: a connection point
     /// container whose one connection point keeps the sinks Advise hands it, by cookie.
     /// </summary>
     public class FtpEventsTests : IConnectionPointContainer, IConnectionPoint

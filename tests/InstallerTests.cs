@@ -12,8 +12,8 @@ namespace BackEnd.Tests
         /// Committed handler's entry in the event log shows that it ran.
         /// </summary>
         [Theory]
-        [InlineData("002_EASService/bin/Debug/net48/EAS_Service.exe", "EAS_Service Installer")]
-        [InlineData("003_FentaLia/bin/Debug/net48/FentaLia.exe", "FentaLia Installer")]
+        [InlineData("EAS_Service/bin/Debug/net48/EAS_Service.exe", "EAS_Service Installer")]
+        [InlineData("FentaLia/bin/Debug/net48/FentaLia.exe", "FentaLia Installer")]
         public void InstallRunsTheCommittedHandler(string as_exe, string as_source)
         {
             string ls_dir = Path.Combine(Path.GetTempPath(), "backend-test-" + Guid.NewGuid().ToString("N"));
